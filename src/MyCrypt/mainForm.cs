@@ -1917,6 +1917,7 @@ namespace MyCrypt
 				{
 					tabControl.SelectTab(1);
 					decryptionECDFile = new FileInfo(argumentumok[0]);
+					decryptionECDFilePath = argumentumok[0];
 					DecryptionEncryptedFileOpen();
 				}
 				else

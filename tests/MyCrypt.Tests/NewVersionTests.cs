@@ -1,0 +1,25 @@
+using System;
+using MyRegistrySpace;
+using Xunit;
+using static MyCrypt.Tests.FormDriver;
+
+namespace MyCrypt.Tests
+{
+	public class NewVersionTests
+	{
+		[Fact]
+		public void OnlyANewerVersionInTheRegistryIsOffered()
+		{
+			using (mainForm form = Start())
+			{
+				foreach (string newVersion in new string[] { "2.0.1", "2.1.0", "3.0.0", "2.0.0" })
+				{
+					MyRegistry registry = Registry();
+					registry.NewVersion = newVersion;
+					registry.Save();
+					Assert.Equal(newVersion != "2.0.0", (bool)Call(form, "CompareVersions"));
+				}
+			}
+		}
+	}
+}

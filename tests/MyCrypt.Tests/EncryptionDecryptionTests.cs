@@ -148,7 +148,7 @@ namespace MyCrypt.Tests
 				ListView list = Get<ListView>(form, "listView1");
 				foreach (ListViewItem item in list.Items) item.Selected = true;
 				string info = null;
-				Answering(() => Click(form, "infoToolStripMenuItem_Click"), dialog =>
+				Answering(() => Press(form, "infoToolStripMenuItem"), dialog =>
 				{
 					info = Get<TextBox>(dialog, "infoTextBox").Text;
 					dialog.Close();
@@ -157,7 +157,7 @@ namespace MyCrypt.Tests
 				Assert.Contains("Properties of " + docs + "\r\nName: docs\r\nLocation: " + folder + "\r\nSize: 66 Byte", info);
 
 				list.Items[1].Selected = false;
-				Click(form, "removeButton_Click");
+				Press(form, "removeButton");
 				Assert.Equal(new string[] { "docs", "1", "66 Byte" }, new string[] { list.Items[0].Text, Get<Label>(form, "numberOfItemsLabel").Text, Get<Label>(form, "sumSizeLabel").Text });
 			}
 		}

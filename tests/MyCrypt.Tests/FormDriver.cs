@@ -45,9 +45,17 @@ namespace MyCrypt.Tests
 			}
 		}
 
-		public static void Click(object o, string handler)
+		public static void Set(object o, string field, object value)
 		{
-			Call(o, handler, null, EventArgs.Empty);
+			o.GetType().GetField(field, Private).SetValue(o, value);
+		}
+
+		// a click, as a user gives it: nothing happens on a disabled or hidden button
+		public static void Press(object o, string control)
+		{
+			object pressed = o.GetType().GetField(control, Private).GetValue(o);
+			if (pressed is IButtonControl) ((IButtonControl)pressed).PerformClick();
+			else ((ToolStripItem)pressed).PerformClick();
 		}
 
 		public static void Drop(object o, string handler, params string[] paths)
@@ -87,11 +95,11 @@ namespace MyCrypt.Tests
 			{
 				Drop(form, "keyFileTextBox_DragDrop", keyFile);
 				Get<SaveFileDialog>(form, "saveECDFileDialog").FileName = ecdFile;
-				Answering(() => Click(form, "saveECDFileButton_Click"));
+				Answering(() => Press(form, "saveECDFileButton"));
 				Get<TextBox>(form, "passwordTextBox").Text = password;
 				Get<TextBox>(form, "passwordConfirmTextBox").Text = password;
 				if (options != null) options(form);
-				return Answering(() => Click(form, "encryptButtom_Click"));
+				return Answering(() => Press(form, "encryptButtom"));
 			}
 		}
 
@@ -102,9 +110,9 @@ namespace MyCrypt.Tests
 			{
 				Drop(form, "decryptionKeyFileTextBox_DragDrop", keyFile);
 				Get<FolderBrowserDialog>(form, "decryptToFolderBrowserDialog").SelectedPath = toFolder;
-				Answering(() => Click(form, "decryptionDecryptToFolderButton_Click"));
+				Answering(() => Press(form, "decryptionDecryptToFolderButton"));
 				Get<TextBox>(form, "decryptionPasswordTextBox").Text = password;
-				return Answering(() => Click(form, "decryptButton_Click"), answer);
+				return Answering(() => Press(form, "decryptButton"), answer);
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace MyCrypt.Tests
 					form.Close();
 				};
 				timer.Start();
-				typeof(mainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[] { file, Path.Combine(folder, "docs") } });
+				Assert.Empty(Answering(() => typeof(mainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[] { file, Path.Combine(folder, "docs") } })));
 			}
 			Assert.Equal(new string[] { "MyCrypt 2.0 DEMO", "Encryption (10)", "Decryption (10)", "a.bin 1000", "docs 230", "2" }, window);
 			Assert.True(Registry().Demo);

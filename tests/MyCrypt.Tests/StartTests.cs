@@ -1,13 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 using Xunit.Abstractions;
-using Xunit.Sdk;
 using static MyCrypt.Tests.FormDriver;
 
 [assembly: TestCollectionOrderer("MyCrypt.Tests.StartTestsFirst", "MyCrypt.Tests")]

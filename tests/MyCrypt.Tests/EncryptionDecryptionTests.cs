@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MySettingsSpace;
+using MyRegistrySpace;
 using Xunit;
 using static MyCrypt.Tests.FormDriver;
 
@@ -21,7 +22,7 @@ namespace MyCrypt.Tests
 			string key = NewFile(Path.Combine(folder, "key.txt"), 100, 4);
 			string ecd = Path.Combine(folder, "secret.ecd");
 			string toFolder = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
-			int encryptions = Registry().LeftUseEncryption, decryptions = Registry().LeftUseDecryption;
+			MyRegistry before = Registry();
 
 			Assert.Equal(new string[] { "Info: Encryption Done!" }, Encrypt(new string[] { file, Path.Combine(folder, "docs") }, key, ecd, "pass word"));
 			Assert.Equal(new string[] { "Info: Decryption Done!" }, Decrypt(ecd, key, toFolder, "pass word"));
@@ -31,7 +32,8 @@ namespace MyCrypt.Tests
 				Assert.Equal(File.ReadAllBytes(Path.Combine(folder, name)), File.ReadAllBytes(Path.Combine(toFolder, "secret", name)));
 			}
 			Assert.Equal(new string[] { "a.bin", "docs" }, Directory.GetFileSystemEntries(Path.Combine(toFolder, "secret")).Select(Path.GetFileName).OrderBy(n => n));
-			Assert.Equal(new int[] { encryptions - 1, decryptions - 1 }, new int[] { Registry().LeftUseEncryption, Registry().LeftUseDecryption });
+			MyRegistry after = Registry();
+			Assert.Equal(new int[] { before.LeftUseEncryption - 1, before.LeftUseDecryption - 1 }, new int[] { after.LeftUseEncryption, after.LeftUseDecryption });
 		}
 
 		[Fact]

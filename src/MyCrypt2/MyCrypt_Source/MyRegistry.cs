@@ -240,7 +240,7 @@ namespace MyRegistrySpace
 					{
 						skey = sk2.CreateSubKey("MyCrypt 2.0");
 						skey.SetValue("Name", "MyCrypt");
-						skey.SetValue("Version", "2.0");
+						skey.SetValue("Version", "2.0.0");
 						skey.SetValue("Info", _encryptedInfo);
 						skey.SetValue("RegisteredTo", registeredTo);
 						skey.SetValue("Email", email);

@@ -1084,7 +1084,7 @@ namespace MyCrypt
 		private void Pack(string[] itemsList)
 			{
 				Create(itemsList);
-				outputStream.Close();
+				if (outputStream != null) outputStream.Close();
 			}
 
 		#region Functions used to compress
@@ -1235,7 +1235,11 @@ namespace MyCrypt
 					}
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				MessageBox.Show("Packing failed!\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				encryptionCancel = true;
+			}
 		}
 
 		#endregion
@@ -1267,6 +1271,8 @@ namespace MyCrypt
 			s = new ZipInputStream(decryptionTempZip.OpenRead());
 			while ((theEntry = s.GetNextEntry()) != null && !decryptionCancel)
 			{
+				//only what stays inside the chosen folder is unpacked
+				if (!Path.GetFullPath(whereToUnpack + theEntry.Name).StartsWith(Path.GetFullPath(whereToUnpack), StringComparison.Ordinal)) continue;
 				string fPath = whereToUnpack + Path.GetDirectoryName(theEntry.Name);
 				string fName = whereToUnpack + Path.GetFileName(theEntry.Name);
 				if (fPath.Length > 0)
@@ -2090,27 +2096,32 @@ namespace MyCrypt
 			string password = passwordTextBox.Text;
 			string confirm = passwordConfirmTextBox.Text;
 
-			if (password.Length == 0 && confirm.Length == 0) return "nincs";
+			if (password.Length == 0 && confirm.Length == 0) return "";
 			else if (password.Length > 25)
 			{
 				MessageBox.Show("The password is too long!\nMaximum 25 character!", "Password Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return "error";
+				return null;
 			}
 			else if (password.Length > 0 && password.Length < 3)
 			{
 				MessageBox.Show("The password is too short!\nMinimum 3 character!", "Password Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return "error";
+				return null;
 			}
 			else if (!password.Equals(confirm))
 			{
 				MessageBox.Show("The password confirmation is not correct!", "Password Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return "error";
+				return null;
 			}
 			else return password;
 		}
 
 		private void OpenKeyFile(string path)
 		{
+			if (new FileInfo(path).Length == 0) //an empty key file can't encrypt anything
+			{
+				MessageBox.Show("The key file is empty!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			keyFile = new FileInfo(path);
 			keyFileTextBox.Text = keyFile.Name;
 			vanKey = true;
@@ -2319,9 +2330,9 @@ namespace MyCrypt
 			{
 				encryptionRunning = true;
 				password = CheckPassword();
-				if (!password.Equals("error"))
+				if (password != null)
 				{
-					vanPassword = !password.Equals("nincs");
+					vanPassword = password.Length > 0;
 					if (myRegistry.Demo)
 					{
 						myRegistry.LeftUseEncryption -= 1;
@@ -2497,6 +2508,7 @@ namespace MyCrypt
 
 		private void DecryptionEncryptedFileOpen()
 		{
+			if (decryptionFS != null) decryptionFS.Close();
 			decryptionFS = decryptionECDFile.OpenRead();
 			int input1 = decryptionFS.ReadByte();
 			int input2 = decryptionFS.ReadByte();
@@ -2647,6 +2659,11 @@ namespace MyCrypt
 
 		private void DecryptionFunction() 
 		{
+			if (decryptionKeyFile.Length == 0) //an empty key file can't decrypt anything
+			{
+				MessageBox.Show("The key file is empty!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			if(myRegistry.Demo)
 			{
 				myRegistry.LeftUseDecryption -= 1;
@@ -2825,13 +2842,13 @@ namespace MyCrypt
 			{
 				e = true;
 			}
-			else
+			else if (i1 == i4)
 			{
 				if (i2 < i5)
 				{
 					e = true;
 				}
-				else
+				else if (i2 == i5)
 				{
 					if (i6 > i3)
 					{
@@ -2894,7 +2911,10 @@ namespace MyCrypt
 			try
 			{
 				mySettings.Load();
-				Process.Start(myRegistry.NewVersionLocation);
+				//the location comes from the network: only a web address is opened
+				Uri location = new Uri(myRegistry.NewVersionLocation);
+				if (location.Scheme == Uri.UriSchemeHttp || location.Scheme == Uri.UriSchemeHttps)
+					Process.Start(location.AbsoluteUri);
 			}
 			catch (System.ComponentModel.Win32Exception wne)
 			{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using MySettingsSpace;
 using MyRegistrySpace;
 using Xunit;
@@ -34,6 +35,24 @@ namespace MyCrypt.Tests
 			Assert.Equal(new string[] { "a.bin", "docs" }, Directory.GetFileSystemEntries(Path.Combine(toFolder, "secret")).Select(Path.GetFileName).OrderBy(n => n));
 			MyRegistry after = Registry();
 			Assert.Equal(new int[] { before.LeftUseEncryption - 1, before.LeftUseDecryption - 1 }, new int[] { after.LeftUseEncryption, after.LeftUseDecryption });
+
+			// an archive whose entry names climb out of the folder (a key of zeros leaves its bytes as they are)
+			string zeroKey = Path.Combine(folder, "zero.key");
+			File.WriteAllBytes(zeroKey, new byte[16]);
+			using (FileStream ecdStream = File.Create(Path.Combine(folder, "up.ecd")))
+			{
+				ecdStream.Write(new byte[] { 2, 0, 0, 1, 0, 0, 0, 0, 0 }, 0, 9);
+				using (ZipOutputStream zip = new ZipOutputStream(ecdStream))
+				{
+					foreach (string name in new string[] { "../up.txt", "in.txt" })
+					{
+						zip.PutNextEntry(new ZipEntry(name));
+						zip.Write(new byte[] { 1, 2, 3 }, 0, 3);
+					}
+				}
+			}
+			Assert.Equal(new string[] { "Info: Decryption Done!" }, Decrypt(Path.Combine(folder, "up.ecd"), zeroKey, toFolder, ""));
+			Assert.Equal(new bool[] { true, false }, new bool[] { File.Exists(Path.Combine(toFolder, "up", "in.txt")), File.Exists(Path.Combine(toFolder, "up.txt")) });
 		}
 
 		[Fact]
@@ -52,6 +71,15 @@ namespace MyCrypt.Tests
 			Assert.False(Directory.Exists(toFolder));
 			Assert.Equal(new string[] { "Warning: You did not use the correct key file!" }, Decrypt(ecd, otherKey, toFolder, "right"));
 			Assert.False(Directory.Exists(Path.Combine(toFolder, "a")));
+
+			// an empty key file is refused on both tabs, and no use is spent
+			string emptyKey = NewFile(Path.Combine(folder, "empty.key"), 0, 4);
+			MyRegistry before = Registry();
+			Assert.Equal(new string[] { "Warning: The key file is empty!" }, Encrypt(new string[] { file }, emptyKey, Path.Combine(folder, "b.ecd"), ""));
+			Assert.Equal(new string[] { "Warning: The key file is empty!" }, Decrypt(ecd, emptyKey, toFolder, "right"));
+			Assert.False(File.Exists(Path.Combine(folder, "b.ecd")) || Directory.Exists(Path.Combine(toFolder, "a")));
+			MyRegistry after = Registry();
+			Assert.Equal(new int[] { before.LeftUseEncryption, before.LeftUseDecryption }, new int[] { after.LeftUseEncryption, after.LeftUseDecryption });
 		}
 
 		[Fact]
@@ -65,13 +93,13 @@ namespace MyCrypt.Tests
 					Get<TextBox>(form, "passwordConfirmTextBox").Text = confirm;
 					string result = null;
 					List<string> shown = Answering(() => result = (string)Call(form, "CheckPassword"));
-					return result + " " + string.Join("", shown);
+					return (result ?? "null") + " " + string.Join("", shown);
 				};
-				Assert.Equal("nincs ", check("", ""));
+				Assert.Equal(" ", check("", ""));
 				Assert.Equal("abc ", check("abc", "abc"));
-				Assert.Equal("error Password Error: The password is too short!\nMinimum 3 character!", check("ab", "ab"));
-				Assert.Equal("error Password Error: The password is too long!\nMaximum 25 character!", check(new string('a', 26), new string('a', 26)));
-				Assert.Equal("error Password Error: The password confirmation is not correct!", check("abc", "abd"));
+				Assert.Equal("null Password Error: The password is too short!\nMinimum 3 character!", check("ab", "ab"));
+				Assert.Equal("null Password Error: The password is too long!\nMaximum 25 character!", check(new string('a', 26), new string('a', 26)));
+				Assert.Equal("null Password Error: The password confirmation is not correct!", check("abc", "abd"));
 			}
 		}
 
@@ -104,6 +132,17 @@ namespace MyCrypt.Tests
 					Assert.True(data.All(b => method == 1 ? b == '0' : method == 2 ? b == '1' : b < 127));
 				}
 			}
+
+			// a source that can't be read (open in another program) stops the encryption before anything is wiped
+			string busy = NewFile(Path.Combine(folder, "busy.bin"), 300, 5);
+			byte[] original = File.ReadAllBytes(busy);
+			using (new FileStream(busy, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+			{
+				List<string> shown = Encrypt(new string[] { busy }, key, Path.Combine(folder, "busy.ecd"), "", form => Get<CheckBox>(form, "wipeCheckBox").Checked = true);
+				Assert.StartsWith("Error: Packing failed!", Assert.Single(shown));
+			}
+			Assert.Equal(new bool[] { false, false }, new bool[] { File.Exists(Path.Combine(folder, "busy.ecd")), File.Exists(Path.Combine(folder, "temp.zip")) });
+			Assert.Equal(original, File.ReadAllBytes(busy));
 		}
 
 		[Fact]

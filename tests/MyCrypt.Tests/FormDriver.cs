@@ -93,13 +93,14 @@ namespace MyCrypt.Tests
 		{
 			using (mainForm form = Start(items))
 			{
-				Drop(form, "keyFileTextBox_DragDrop", keyFile);
+				List<string> shown = Answering(() => Drop(form, "keyFileTextBox_DragDrop", keyFile));
 				Get<SaveFileDialog>(form, "saveECDFileDialog").FileName = ecdFile;
 				Answering(() => Press(form, "saveECDFileButton"));
 				Get<TextBox>(form, "passwordTextBox").Text = password;
 				Get<TextBox>(form, "passwordConfirmTextBox").Text = password;
 				if (options != null) options(form);
-				return Answering(() => Press(form, "encryptButtom"));
+				shown.AddRange(Answering(() => Press(form, "encryptButtom")));
+				return shown;
 			}
 		}
 

@@ -1269,10 +1269,11 @@ namespace MyCrypt
 			s.Close();
 
 			s = new ZipInputStream(decryptionTempZip.OpenRead());
+			string fullWhereToUnpack = Path.GetFullPath(whereToUnpack);
 			while ((theEntry = s.GetNextEntry()) != null && !decryptionCancel)
 			{
 				//only what stays inside the chosen folder is unpacked
-				if (!Path.GetFullPath(whereToUnpack + theEntry.Name).StartsWith(Path.GetFullPath(whereToUnpack), StringComparison.Ordinal)) continue;
+				if (!Path.GetFullPath(whereToUnpack + theEntry.Name).StartsWith(fullWhereToUnpack, StringComparison.Ordinal)) continue;
 				string fPath = whereToUnpack + Path.GetDirectoryName(theEntry.Name);
 				string fName = whereToUnpack + Path.GetFileName(theEntry.Name);
 				if (fPath.Length > 0)

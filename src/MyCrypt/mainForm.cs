@@ -156,7 +156,7 @@ namespace MyCrypt
 
 		//A comprésnál használatos változók)
 		private byte[] buffer;
-		private int bufferSize_ = 8192;
+		private int bufferSize = 8192;
 		private string removablePathPrefix;
 		private int compressionLevel = -1;
 		private ZipOutputStream outputStream;
@@ -179,17 +179,17 @@ namespace MyCrypt
 		private bool decryptionCancel = false;
 		private string decryptionECDFilePath = "";
 
-		private ZipInputStream s;
+		private ZipInputStream inputStream;
 		#endregion
 
-		public mainForm(bool b, string[] s)
+		public mainForm(bool hasArguments, string[] arguments)
 		{
 			InitializeComponent();
 			contextMenuStripList.Enabled = false;
 			listView1.SmallImageList = smallImageList;
 			listView1.LargeImageList = smallImageList;
-			vanArgumentum = b;
-			argumentumok = s;
+			vanArgumentum = hasArguments;
+			argumentumok = arguments;
 			newVersionPanel.Location = new Point(282, - 30);
 		}
 
@@ -1149,9 +1149,9 @@ namespace MyCrypt
 					destination.Write(buffer, 0, count);
 
 					packingPosition += count;
-							int tmp1 = (int)((double)packingPosition / (double)fullSize * 100);
-							if(tmp1 > 100)tmp1 = 100;
-							packingProgressBar.Value = tmp1;
+							int percent = (int)((double)packingPosition / (double)fullSize * 100);
+							if(percent > 100)percent = 100;
+							packingProgressBar.Value = percent;
 							System.Windows.Forms.Application.DoEvents();
 
 				}
@@ -1167,7 +1167,7 @@ namespace MyCrypt
 		{
 			if (buffer == null)
 			{
-				buffer = new byte[this.bufferSize_];
+				buffer = new byte[this.bufferSize];
 			}
 			return buffer;
 		}
@@ -1263,14 +1263,14 @@ namespace MyCrypt
 			double unpackPositionPercent = 0;
 			int finalUnpackPositionPercent = 0;
 
-			s = new ZipInputStream(decryptionTempZip.OpenRead());
-			while ((theEntry = s.GetNextEntry()) != null && !decryptionCancel)
+			inputStream = new ZipInputStream(decryptionTempZip.OpenRead());
+			while ((theEntry = inputStream.GetNextEntry()) != null && !decryptionCancel)
 				allFileSize += theEntry.Size;
-			s.Close();
+			inputStream.Close();
 
-			s = new ZipInputStream(decryptionTempZip.OpenRead());
+			inputStream = new ZipInputStream(decryptionTempZip.OpenRead());
 			string fullWhereToUnpack = Path.GetFullPath(whereToUnpack);
-			while ((theEntry = s.GetNextEntry()) != null && !decryptionCancel)
+			while ((theEntry = inputStream.GetNextEntry()) != null && !decryptionCancel)
 			{
 				//only what stays inside the chosen folder is unpacked
 				if (!Path.GetFullPath(whereToUnpack + theEntry.Name).StartsWith(fullWhereToUnpack, StringComparison.Ordinal)) continue;
@@ -1327,7 +1327,7 @@ namespace MyCrypt
 							byte[] data = new byte[size];
 							while (!decryptionCancel)
 							{
-								size = s.Read(data, 0, data.Length);
+								size = inputStream.Read(data, 0, data.Length);
 								//honnan szamitsam hoyg most hol tartok 
 								actualPosition += size;
 								unpackPositionPercent = (double)actualPosition / (double)allFileSize;
@@ -1369,7 +1369,7 @@ namespace MyCrypt
 						byte[] data = new byte[size];
 						while (!decryptionCancel)
 						{
-							size = s.Read(data, 0, data.Length);
+							size = inputStream.Read(data, 0, data.Length);
 							//honnan szamitsam hoyg most hol tartok 
 							actualPosition += size;
 							unpackPositionPercent = (double)actualPosition / (double)allFileSize;
@@ -1481,9 +1481,9 @@ namespace MyCrypt
 					}
 
 					actualPosition += count;
-					int tmp = (int)((double)actualPosition / (double)lastPosition * 100); //hogy szazalekban megkapja
-					if(tmp > 100)tmp = 100;
-					encryptingProgressBar.Value = tmp;
+					int percent = (int)((double)actualPosition / (double)lastPosition * 100); //hogy szazalekban megkapja
+					if(percent > 100)percent = 100;
+					encryptingProgressBar.Value = percent;
 					System.Windows.Forms.Application.DoEvents();
 					
 					sinkStream.Write(encryptedData, 0, count);
@@ -1498,7 +1498,7 @@ namespace MyCrypt
 
 		private void Decrypt()
 			{
-				string z;
+				string tempZipPath;
 				DirectoryInfo destinationFolder = new DirectoryInfo(decryptionDecryptToFolderPath);
 				if (!destinationFolder.Exists)
 				{
@@ -1507,13 +1507,13 @@ namespace MyCrypt
 				//ezzel meg van oldva hogy ha a vegen van egy \ jel akkor is forditani a directoryt, vagy ha csak fajl akkor is
 				if (decryptionDecryptToFolderPath[decryptionDecryptToFolderPath.Length - 1] == '\\')
 				{
-					z = decryptionDecryptToFolderPath + "temp.zip";
+					tempZipPath = decryptionDecryptToFolderPath + "temp.zip";
 				}
 				else
 				{
-					z = decryptionDecryptToFolderPath + "\\temp.zip";
+					tempZipPath = decryptionDecryptToFolderPath + "\\temp.zip";
 				}
-				decryptionTempZip = new FileInfo(z); //ide rakja le az uj file-t
+				decryptionTempZip = new FileInfo(tempZipPath); //ide rakja le az uj file-t
 				if (decryptionTempZip.Exists)
 				{
 					decryptionTempZip.IsReadOnly = false;
@@ -1557,7 +1557,7 @@ namespace MyCrypt
 							keyFileData[i] = keyFileData2[i - (tmp1 - 1)];
 						}
 					}
-					byte[] encryptedData = new byte[count];
+					byte[] decryptedData = new byte[count];
 					//itt kulon for ciklusba kell tenni!!!(ez az okje az egesznek)
 					for (int i = 0; i < count; i++)
 					{
@@ -1566,16 +1566,16 @@ namespace MyCrypt
 
 					for (int i = 0; i < count; i++)
 					{
-						encryptedData[i] = data[i];
+						decryptedData[i] = data[i];
 					}
 
 					actualPosition += count;
-					int tmp = (int)((double)actualPosition / (double)(lastPosition - 8) * 100); //hogy szazalekban megkapja
-					if (tmp > 100) tmp = 100;
-					decryptionProgressBar.Value = tmp;
+					int percent = (int)((double)actualPosition / (double)(lastPosition - 8) * 100); //hogy szazalekban megkapja
+					if (percent > 100) percent = 100;
+					decryptionProgressBar.Value = percent;
 					System.Windows.Forms.Application.DoEvents();
 
-					sinkStream.Write(encryptedData, 0, count);
+					sinkStream.Write(decryptedData, 0, count);
 
 					sinkStream.Flush();
 					count = decryptionFS.Read(data, 0, size);
@@ -1595,22 +1595,22 @@ namespace MyCrypt
 				switch (mySettings.ShreddingMethod)
 				{
 					case 1:
-						FirstCustomWipe();
+						WipeWithZeroCharacters();
 						break;
 					case 2:
-						SecondCustomWipe();
+						WipeWithOneCharacters();
 						break;
 					case 3:
-						ThirdCustomWipe();
+						WipeWithRandomBytes();
 						break;
 					default:
-						ThirdCustomWipe();
+						WipeWithRandomBytes();
 						break;
 				}
 			}
 		}
 
-		private void FirstCustomWipe()
+		private void WipeWithZeroCharacters()
 		{
 			FileInfo tempFile = new FileInfo(savedECDPath + "//temp.zip"); //haszaltt letrehozott zip fajl
 			long sumFileSize = fullSize + tempFile.Length; //itt ki kellett szamitani a teljes merettel!!!!
@@ -1662,7 +1662,7 @@ namespace MyCrypt
 			}
 			if (mySettings.DeleteAllAfterWipe && !encryptionCancel)DeleteAll();
 		}
-		private void SecondCustomWipe()
+		private void WipeWithOneCharacters()
 		{
 			FileInfo tempFile = new FileInfo(savedECDPath + "//temp.zip");
 			long sumFileSize = fullSize + tempFile.Length;
@@ -1713,7 +1713,7 @@ namespace MyCrypt
 			if (mySettings.DeleteAllAfterWipe && !encryptionCancel) DeleteAll();
 		}
 
-		private void ThirdCustomWipe()
+		private void WipeWithRandomBytes()
 		{
 			FileInfo tempFile = new FileInfo(savedECDPath + "//temp.zip");
 			long sumFileSize = fullSize + tempFile.Length;
@@ -2686,7 +2686,7 @@ namespace MyCrypt
 				try
 				{
 					Unpack(decryptionDecryptToFolderPath);
-					this.s.Dispose();
+					this.inputStream.Dispose();
 					decryptionTempZip.Delete();
 					decryptionProgressBar.Value = 0;
 					unpackProgressBar.Value = 0;
@@ -2717,7 +2717,7 @@ namespace MyCrypt
 					ClearDecryptionPanel();
 					decryptButton.Enabled = false;
 					decryptionRunning = false;
-					s.Dispose();
+					inputStream.Dispose();
 					DirectoryInfo dEI = new DirectoryInfo(decryptionDecryptToFolderPath);
 					if (dEI.Exists) dEI.Delete(true);
 				}
@@ -2755,9 +2755,9 @@ namespace MyCrypt
 		private bool CompareVersions()
 		{
 			myRegistry.Load();
-			bool e = false;
+			bool isNewer = false;
 
-			int i1, i2, i3, i4, i5, i6;
+			int major, minor, patch, newMajor, newMinor, newPatch;
 			string registryVer = myRegistry.Version;
 			string registryNewVer = myRegistry.NewVersion;
 			string tmp = "";
@@ -2773,7 +2773,7 @@ namespace MyCrypt
 				tmp += registryVer[n];
 
 			}
-			i1 = int.Parse(tmp);
+			major = int.Parse(tmp);
 			tmp = "";
 			for (int n = currentMarker; n < registryVer.Length; n++)
 			{
@@ -2785,7 +2785,7 @@ namespace MyCrypt
 				tmp += registryVer[n];
 
 			}
-			i2 = int.Parse(tmp);
+			minor = int.Parse(tmp);
 			tmp = "";
 			for (int n = currentMarker; n < registryVer.Length; n++)
 			{
@@ -2797,7 +2797,7 @@ namespace MyCrypt
 				tmp += registryVer[n];
 
 			}
-			i3 = int.Parse(tmp);
+			patch = int.Parse(tmp);
 			tmp = "";
 
 
@@ -2812,7 +2812,7 @@ namespace MyCrypt
 				tmp += registryNewVer[n];
 
 			}
-			i4 = int.Parse(tmp);
+			newMajor = int.Parse(tmp);
 			tmp = "";
 			for (int n = currentMarker; n < registryNewVer.Length; n++)
 			{
@@ -2824,7 +2824,7 @@ namespace MyCrypt
 				tmp += registryNewVer[n];
 
 			}
-			i5 = int.Parse(tmp);
+			newMinor = int.Parse(tmp);
 			tmp = "";
 			for (int n = currentMarker; n < registryNewVer.Length; n++)
 			{
@@ -2836,28 +2836,28 @@ namespace MyCrypt
 				tmp += registryNewVer[n];
 
 			}
-			i6 = int.Parse(tmp);
+			newPatch = int.Parse(tmp);
 			tmp = "";
 
-			if (i1 < i4)
+			if (major < newMajor)
 			{
-				e = true;
+				isNewer = true;
 			}
-			else if (i1 == i4)
+			else if (major == newMajor)
 			{
-				if (i2 < i5)
+				if (minor < newMinor)
 				{
-					e = true;
+					isNewer = true;
 				}
-				else if (i2 == i5)
+				else if (minor == newMinor)
 				{
-					if (i6 > i3)
+					if (newPatch > patch)
 					{
-						e = true;
+						isNewer = true;
 					}
 				}
 			}
-			return e;
+			return isNewer;
 		}
 		private void CheckNewVersion()
 		{

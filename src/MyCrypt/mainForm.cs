@@ -1185,9 +1185,7 @@ namespace MyCrypt
 		{
 			if (!encryptionCancel)
 			{
-				MyDirectoryMethods x = new MyDirectoryMethods();
-				LinkedList<FileInfo> allFiles = new LinkedList<FileInfo>();
-				allFiles = x.GetAllFile(basePath);
+				LinkedList<FileInfo> allFiles = directoryMethods.GetAllFile(basePath);
 
 				foreach(FileInfo nextFile in allFiles)
 				{
@@ -1617,8 +1615,7 @@ namespace MyCrypt
 			sumFileSize *= mySettings.NumberOfWrites;
 			long allWritedFileSize = 0;
 
-			LinkedList<FileInfo> allFiles = new LinkedList<FileInfo>();
-			allFiles = GetAllFileFromListView();
+			LinkedList<FileInfo> allFiles = GetAllFileFromListView();
 
 			foreach (FileInfo currentFile in allFiles)
 			{
@@ -1668,8 +1665,7 @@ namespace MyCrypt
 			long sumFileSize = fullSize + tempFile.Length;
 			sumFileSize *= mySettings.NumberOfWrites;
 			long allWritedFileSize = 0;
-			LinkedList<FileInfo> allFiles = new LinkedList<FileInfo>();
-			allFiles = GetAllFileFromListView();
+			LinkedList<FileInfo> allFiles = GetAllFileFromListView();
 
 			foreach (FileInfo currentFile in allFiles)
 			{
@@ -1719,8 +1715,7 @@ namespace MyCrypt
 			long sumFileSize = fullSize + tempFile.Length;
 			sumFileSize *= mySettings.NumberOfWrites;
 			long allWritedFileSize = 0;
-			LinkedList<FileInfo> allFiles = new LinkedList<FileInfo>();
-			allFiles = GetAllFileFromListView();
+			LinkedList<FileInfo> allFiles = GetAllFileFromListView();
 
 			foreach (FileInfo currentFile in allFiles)
 			{
@@ -1766,19 +1761,15 @@ namespace MyCrypt
 
 		private LinkedList<FileInfo> GetAllFileFromListView()
 		{
-			MyDirectoryMethodsSpace.MyDirectoryMethods allAllFile = new MyDirectoryMethodsSpace.MyDirectoryMethods();
 			LinkedList<FileInfo> allFiles = new LinkedList<FileInfo>();
 			String[] itemsArray = CreateItemListArray();
 			foreach (String path in itemsArray)
 			{
 				String fileName = System.IO.Path.GetFileName(path);
 				String directoryName = System.IO.Path.GetDirectoryName(path);
-				LinkedList<FileInfo> allAllFiles;
 				if (fileName.IndexOf('*') >= 0)
 				{
-					allAllFiles = new LinkedList<FileInfo>();
-					allAllFiles = allAllFile.GetAllFile(directoryName);
-					foreach (FileInfo fi2 in allAllFiles)
+					foreach (FileInfo fi2 in directoryMethods.GetAllFile(directoryName))
 					{
 						fi2.IsReadOnly = false;
 						allFiles.AddLast(fi2);
@@ -1998,8 +1989,7 @@ namespace MyCrypt
 		{
 			FileInfo f = new FileInfo(oneFilePath);
 			string[] tmpListViewItem = { f.Name, f.DirectoryName, f.Length.ToString() };
-			ListViewItem tmp = new ListViewItem(tmpListViewItem, iconCounter++);
-			return tmp;
+			return new ListViewItem(tmpListViewItem, iconCounter++);
 		}
 
 		private ListViewItem CreateOneFolderListViewItem(string oneDirectoryPath)
@@ -2018,8 +2008,7 @@ namespace MyCrypt
 
 			tmpListViewItem[2] = directoryMethods.GetFolderSize(d.FullName).ToString();
 				
-			ListViewItem tmp = new ListViewItem(tmpListViewItem, 0);
-			return tmp;
+			return new ListViewItem(tmpListViewItem, 0);
 		}
 
 		private void GetSelectedInfo() 
@@ -2039,8 +2028,6 @@ namespace MyCrypt
 
 		private string CreatePathFromListViewItem(ListViewItem oneListViewItem)
 		{
-			string s = ""; //vegso eredmeny
-
 			int i = 0;
 			string[] tmp = new string[3];
 			foreach (ListViewItem.ListViewSubItem subItem in oneListViewItem.SubItems)
@@ -2052,13 +2039,11 @@ namespace MyCrypt
 			char[] c = tmp[1].ToCharArray();
 			if (c[c.Length - 1] != '\\')
 			{
-				s = tmp[1] + "\\" + tmp[0];
-				return s;
+				return tmp[1] + "\\" + tmp[0];
 			}
 			else
 			{
-				s = tmp[1] + tmp[0];
-				return s;
+				return tmp[1] + tmp[0];
 			}
 		}
 

@@ -1149,7 +1149,7 @@ namespace MyCrypt
 					destination.Write(buffer, 0, count);
 
 					packingPosition += count;
-							int percent = (int)((double)packingPosition / (double)fullSize * 100);
+							int percent = (int)((double)packingPosition / fullSize * 100);
 							if(percent > 100)percent = 100;
 							packingProgressBar.Value = percent;
 							System.Windows.Forms.Application.DoEvents();
@@ -1328,7 +1328,7 @@ namespace MyCrypt
 								size = inputStream.Read(data, 0, data.Length);
 								//honnan szamitsam hoyg most hol tartok 
 								actualPosition += size;
-								unpackPositionPercent = (double)actualPosition / (double)allFileSize;
+								unpackPositionPercent = (double)actualPosition / allFileSize;
 								finalUnpackPositionPercent = (int)(unpackPositionPercent * 100);
 								if (finalUnpackPositionPercent > 100) finalUnpackPositionPercent = 100;
 								unpackProgressBar.Value = finalUnpackPositionPercent;
@@ -1352,7 +1352,7 @@ namespace MyCrypt
 						{
 							//megjelenites
 							actualPosition += theEntry.Size;
-							unpackPositionPercent = (double)actualPosition / (double)allFileSize;
+							unpackPositionPercent = (double)actualPosition / allFileSize;
 							finalUnpackPositionPercent = (int)(unpackPositionPercent * 100);
 							if (finalUnpackPositionPercent > 100) finalUnpackPositionPercent = 100;
 							unpackProgressBar.Value = finalUnpackPositionPercent;
@@ -1370,7 +1370,7 @@ namespace MyCrypt
 							size = inputStream.Read(data, 0, data.Length);
 							//honnan szamitsam hoyg most hol tartok 
 							actualPosition += size;
-							unpackPositionPercent = (double)actualPosition / (double)allFileSize;
+							unpackPositionPercent = (double)actualPosition / allFileSize;
 							finalUnpackPositionPercent = (int)(unpackPositionPercent * 100);
 							if (finalUnpackPositionPercent > 100) finalUnpackPositionPercent = 100;
 							unpackProgressBar.Value = finalUnpackPositionPercent;
@@ -1403,19 +1403,19 @@ namespace MyCrypt
 				FileStream keyFileStrem = keyFile.OpenRead();
 				FileStream sinkStream = ecdFile.OpenWrite();
 				
-				sinkStream.WriteByte((byte)2);
-				sinkStream.WriteByte((byte)0);
-				sinkStream.WriteByte((byte)0);
-				sinkStream.WriteByte((byte)1);
-				sinkStream.WriteByte((byte)0);
-				sinkStream.WriteByte((byte)0);
-				sinkStream.WriteByte((byte)0);
-				sinkStream.WriteByte((byte)0);
+				sinkStream.WriteByte(2);
+				sinkStream.WriteByte(0);
+				sinkStream.WriteByte(0);
+				sinkStream.WriteByte(1);
+				sinkStream.WriteByte(0);
+				sinkStream.WriteByte(0);
+				sinkStream.WriteByte(0);
+				sinkStream.WriteByte(0);
 				if (vanPassword)
 				{
 					RijndaelED rijPassword = new RijndaelED();
 					string encryptedPassword = rijPassword.Encrypt(password, "PASSPHRASE_PLACEHOLDER", "SALT_PLACEHOLDER", "MD5", 10, "IV_PLACEHOLDER16",256);
-					sinkStream.WriteByte((byte)1);
+					sinkStream.WriteByte(1);
 					sinkStream.WriteByte((byte)encryptedPassword.Length);
 					byte[] encryptedPasswordArray = new byte[encryptedPassword.Length];
 					char[] cArray = encryptedPassword.ToCharArray();
@@ -1427,7 +1427,7 @@ namespace MyCrypt
 				}
 				else
 				{
-					sinkStream.WriteByte((byte)0);
+					sinkStream.WriteByte(0);
 				}
 				long lastPosition = sourceFile.Length;
 				long actualPosition = 0;
@@ -1479,7 +1479,7 @@ namespace MyCrypt
 					}
 
 					actualPosition += count;
-					int percent = (int)((double)actualPosition / (double)lastPosition * 100); //hogy szazalekban megkapja
+					int percent = (int)((double)actualPosition / lastPosition * 100); //hogy szazalekban megkapja
 					if(percent > 100)percent = 100;
 					encryptingProgressBar.Value = percent;
 					System.Windows.Forms.Application.DoEvents();
@@ -1568,7 +1568,7 @@ namespace MyCrypt
 					}
 
 					actualPosition += count;
-					int percent = (int)((double)actualPosition / (double)(lastPosition - 8) * 100); //hogy szazalekban megkapja
+					int percent = (int)((double)actualPosition / (lastPosition - 8) * 100); //hogy szazalekban megkapja
 					if (percent > 100) percent = 100;
 					decryptionProgressBar.Value = percent;
 					System.Windows.Forms.Application.DoEvents();
@@ -1643,7 +1643,7 @@ namespace MyCrypt
 								tmpSize -= bufferSize;
 								allWritedFileSize += bufferSize;
 
-								int overwritedPercent = (int)((double)allWritedFileSize / (double)sumFileSize * 100);
+								int overwritedPercent = (int)((double)allWritedFileSize / sumFileSize * 100);
 								if (overwritedPercent > 100) overwritedPercent = 100;
 								wipeProgressBar.Value = overwritedPercent;
 								System.Windows.Forms.Application.DoEvents();
@@ -1692,7 +1692,7 @@ namespace MyCrypt
 								tmpSize -= bufferSize;
 								allWritedFileSize += bufferSize;
 
-								int overwritedPercent = (int)((double)allWritedFileSize / (double)sumFileSize * 100);
+								int overwritedPercent = (int)((double)allWritedFileSize / sumFileSize * 100);
 								if (overwritedPercent > 100) overwritedPercent = 100;
 								wipeProgressBar.Value = overwritedPercent;
 								System.Windows.Forms.Application.DoEvents();
@@ -1742,7 +1742,7 @@ namespace MyCrypt
 								tmpSize -= bufferSize;
 								allWritedFileSize += bufferSize;
 
-								int overwritedPercent = (int)((double)allWritedFileSize / (double)sumFileSize * 100);
+								int overwritedPercent = (int)((double)allWritedFileSize / sumFileSize * 100);
 								if (overwritedPercent > 100) overwritedPercent = 100;
 								wipeProgressBar.Value = overwritedPercent;
 								System.Windows.Forms.Application.DoEvents();
